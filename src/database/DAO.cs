@@ -28,12 +28,14 @@ namespace cylevik.database
                         {
                             if (reader["contra"].Equals(contra))
                             {
+                                reader.Close();
                                 conectarBD.Close();
                                 return true;
                             }
                             else
                             {
                                 MessageBox.Show("Usuario o contraseña incorrectos");
+                                reader.Close();
                                 conectarBD.Close();
                                 return false;
                             }
@@ -681,6 +683,24 @@ namespace cylevik.database
                 return reader;
             }
         }
+        public static SQLiteDataReader conseguirImportesDAO() {
+            Conexion conexion = new Conexion();
+            SQLiteDataReader reader = null;
+            try
+            {
+                SQLiteConnection conectarBD = conexion.get_connection();
+                conectarBD.Open();
+                string sql = "SELECT * FROM Importe";
+                SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
+                reader = comando.ExecuteReader();
+                return reader;
+            }
+            catch (SQLiteException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return reader;
+            }
+        }
         public static bool insertarMermaDAO(Merma merma) {
             Conexion conexion = new Conexion();
             try
@@ -937,7 +957,7 @@ namespace cylevik.database
                 return false;
             }
         }
-        private static void crearDB()
+        public static void crearDB()
         {
             Conexion conexion = new Conexion();
             try
@@ -959,6 +979,7 @@ namespace cylevik.database
                     "DROP TABLE IF EXISTS venta",
                     "DROP TABLE IF EXISTS detalle_cuenta",
                     "DROP TABLE IF EXISTS cuenta",
+                    "DROP TABLE IF EXISTS Importe",
                     "CREATE TABLE Login (idlogin INTEGER PRIMARY KEY AUTOINCREMENT, tipo TEXT NOT NULL, usuario TEXT NOT NULL, contra TEXT NOT NULL)",
                     "CREATE TABLE Empleado (idempleado INTEGER PRIMARY KEY AUTOINCREMENT, nombre TEXT NOT NULL, apellidos TEXT NOT NULL, calle TEXT NOT NULL, fecha_contratacion TEXT NOT NULL," +
                     "estado TEXT NOT NULL, colonia TEXT NOT NULL, cp TEXT NOT NULL, no_ext TEXT NOT NULL,no_int TEXT NOT NULL, referencia TEXT NOT NULL, fecha_nac TEXT NOT NULL, " +
@@ -973,6 +994,7 @@ namespace cylevik.database
                      "CREATE TABLE detalle_venta (fk_venta INTEGER, fk_producto INTEGER,cantidad INTEGER, PRIMARY KEY (fk_venta, fk_producto), FOREIGN KEY (fk_venta) REFERENCES venta(idVenta),FOREIGN KEY (fk_producto) REFERENCES producto(idproducto));",
                     "CREATE TABLE cuenta (idCuenta INTEGER PRIMARY KEY AUTOINCREMENT, total DECIMAL(10,2), fecha TEXT, estado TEXT DEFAULT 'ACTIVO', descripcion TEXT)",
                     "CREATE TABLE detalle_cuenta (fk_cuenta INTEGER, fk_producto INTEGER,cantidad INTEGER, PRIMARY KEY (fk_cuenta, fk_producto), FOREIGN KEY (fk_cuenta) REFERENCES Cuenta(idCuenta),FOREIGN KEY (fk_producto) REFERENCES producto(idproducto))",
+                    "CREATE TABLE Importe (idimporte INTEGER PRIMARY KEY AUTOINCREMENT, tipo TEXT NOT NULL, img TEXT NOT NULL)",
                     "INSERT INTO Login ( tipo, usuario, contra) VALUES('admin', 'admin', '12345');",
                     "INSERT INTO Empleado ( nombre, apellidos, calle, fecha_contratacion," +
                     "estado, colonia, cp, no_ext," +

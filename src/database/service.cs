@@ -181,6 +181,18 @@ namespace cylevik.database
             return lista;
         }
 
+        public static List<ImporteModel> conseguirImportes()
+        {
+            List<ImporteModel> lista = new List<ImporteModel>();
+            System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirImportesDAO();
+            while (dr.Read())
+            {
+                ImporteModel importe = new ImporteModel(Convert.ToInt32(dr.GetInt64(0)), dr.GetString(1), dr.GetString(2));
+                lista.Add(importe);
+            }
+            return lista;
+        }
+
         public static bool crearVentaDAO(VentaModel venta, List<DetalleVentaModel> detalleVentas)
         {
             return DAO.crearVentaDAO(venta, detalleVentas);

@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+using cylevik.database;
+using cylevik.database.modelos;
+
+namespace cylevik.Tests
+{
+    public class PruebasDatos
+    {
+        public PruebasDatos()
+        {
+            DAO.crearDB();
+        }
+
+        static List<Producto> dosProductos()
+        {
+            service.insertarCategoriaDAO(new Categoria(0, "Bebidas", "Frías"));
+            service.insertarProducto(new Producto(0, "Refresco", "Lata", 15.5m, "", 10, new Categoria(1)));
+            service.insertarProducto(new Producto(0, "Agua", "Botella", 10m, "", 5, new Categoria(1)));
+            return service.conseguirProductos();
+        }
+
+        [Fact]
+        public void IniciarSesionCreaLaBaseYCompruebaLaContra()
+        {
+            Ayuda.sql("DROP TABLE Login");
+            Assert.False(Ayuda.conDialogos(() => service.iniciarSesion(new Usuario("admin", "12345"))));
+            Assert.True(service.iniciarSesion(new Usuario("admin", "12345")));
+            Assert.False(Ayuda.conDialogos(() => service.iniciarSesion(new Usuario("admin", "otra"))));
+        }
+
+        [Fact]
+        public void ProductosAumentanStockYSeEliminan()
+        {
+            dosProductos();
+            Assert.True(service.aumentarStock(new List<Producto> { new Producto(1, stock: 3), new Producto(2, stock: 7) }));
+            List<Producto> productos = service.conseguirProductos();
+            Assert.Equal(new[] { 13, 12 }, productos.Select(p => p.stock));
+
+            Assert.True(DAO.eliminarProductoDAO(productos[0]));
+            Assert.Equal(new[] { "Agua" }, service.conseguirProductos().Select(p => p.nombre));
+        }
+
+        [Fact]
+        public void VentaDescuentaStockYGuardaSusLineas()
+        {
+            List<Producto> productos = dosProductos();
+            var lineas = new List<DetalleVentaModel> { new DetalleVentaModel(2, productos[0]), new DetalleVentaModel(3, productos[1]) };
+            Assert.True(service.crearVentaDAO(new VentaModel(61m), lineas));
+
+            Assert.Equal(new[] { 8, 2 }, service.conseguirProductos().Select(p => p.stock));
+            Assert.Equal(5L, Ayuda.sql("SELECT SUM(cantidad) FROM detalle_venta WHERE fk_venta = 1"));
+        }
+
+        [Fact]
+        public void MermaSeInsertaActualizaYElimina()
+        {
+            Assert.True(service.insertarMerma(new Merma(0, "2026-12-01", "Ana", "Caducado")));
+            Merma merma = service.conseguirMerma().Single();
+            merma.razon = "Roto";
+            Assert.True(service.actualizarMerma(merma));
+            Assert.Equal("Roto", service.conseguirMerma().Single().razon);
+
+            Assert.True(service.eliminarMerma(merma));
+            Assert.Empty(service.conseguirMerma());
+        }
+
+        [Fact]
+        public void EmpleadoSeInsertaActualizaYElimina()
+        {
+            Assert.True(service.insertarEmpleado(new Empleado(nombre: "Ana", telefono: "555")));
+            Empleado ana = service.conseguirEmpleados().Single(e => e.nombre == "Ana");
+            ana.telefono = "777";
+            Assert.True(service.actualizarEmpleado(ana));
+            Assert.Equal("777", service.conseguirEmpleados().Single(e => e.nombre == "Ana").telefono);
+
+            Assert.True(service.eliminarEmpleado(ana));
+            Assert.Equal(new[] { "jefe" }, service.conseguirEmpleados().Select(e => e.nombre));
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using cylevik.admin;
+using cylevik.database;
+
+namespace cylevik.Tests
+{
+    public class PruebasImportes
+    {
+        public PruebasImportes()
+        {
+            DAO.crearDB();
+        }
+
+        /// <summary>Guarda un importe con un PNG pequeño escrito en una carpeta temporal.</summary>
+        static void insertarImporte(string tipo)
+        {
+            string img = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using (var bmp = new Bitmap(4, 4))
+                bmp.Save(img, ImageFormat.Png);
+            Ayuda.sql("INSERT INTO Importe (tipo, img) VALUES (@p0, @p1)", tipo, img);
+        }
+
+        static IEnumerable<Control> controles(Control padre)
+        {
+            return padre.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(controles(c)));
+        }
+
+        static string[] tipos(visualizarImportes pantalla)
+        {
+            return controles(pantalla).OfType<Label>().Select(l => l.Text).ToArray();
+        }
+
+        [Fact]
+        public void PantallaMuestraUnaFilaPorImporte()
+        {
+            using (var vacia = new visualizarImportes())
+                Assert.Empty(controles(vacia).OfType<TableLayoutPanel>());
+
+            insertarImporte("Efectivo");
+            insertarImporte("Tarjeta");
+            using (var pantalla = new visualizarImportes())
+            {
+                Assert.Equal(2, pantalla.Controls[0].Controls.Count);
+                Assert.Equal(new[] { "Efectivo", "Tarjeta" }, tipos(pantalla));
+            }
+        }
+    }
+}

@@ -36,6 +36,11 @@ namespace cylevik.Tests
             return controles(pantalla).OfType<Label>().Select(l => l.Text).ToArray();
         }
 
+        static Button boton(Control padre, string texto)
+        {
+            return controles(padre).OfType<Button>().First(b => b.Text == texto);
+        }
+
         [Fact]
         public void PantallaMuestraUnaFilaPorImporte()
         {
@@ -48,6 +53,41 @@ namespace cylevik.Tests
             {
                 Assert.Equal(2, pantalla.Controls[0].Controls.Count);
                 Assert.Equal(new[] { "Efectivo", "Tarjeta" }, tipos(pantalla));
+            }
+        }
+
+        [Fact]
+        public void EliminarQuitaElImporteDeLaTablaYDelPanel()
+        {
+            insertarImporte("Efectivo");
+            insertarImporte("Tarjeta");
+            using (var pantalla = new visualizarImportes())
+            {
+                // PerformClick solo hace clic en un botón visible.
+                pantalla.Show();
+                boton(pantalla, "Eliminar").PerformClick();
+                Assert.Equal(new[] { "Tarjeta" }, service.conseguirImportes().Select(i => i.tipo));
+                Assert.Equal(new[] { "Tarjeta" }, tipos(pantalla));
+            }
+        }
+
+        [Fact]
+        public void EditarGuardaElNuevoTipo()
+        {
+            insertarImporte("Efectivo");
+            using (var pantalla = new visualizarImportes())
+            {
+                pantalla.Show();
+                Ayuda.conDialogos(() => { boton(pantalla, "Editar").PerformClick(); return true; }, dialogo =>
+                {
+                    if (dialogo is editarImporte)
+                    {
+                        controles(dialogo).OfType<TextBox>().Single().Text = "Vales";
+                        boton(dialogo, "Guardar").PerformClick();
+                    }
+                });
+                Assert.Equal("Vales", service.conseguirImportes().Single().tipo);
+                Assert.Equal(new[] { "Vales" }, tipos(pantalla));
             }
         }
     }

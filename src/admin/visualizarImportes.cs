@@ -85,7 +85,13 @@ namespace cylevik.admin
                 btnEditar.Anchor = AnchorStyles.None;
                 btnEditar.Click += (sender, e) =>
                 {
-
+                    using (editarImporte editar = new editarImporte(importe))
+                    {
+                        if (editar.ShowDialog() == DialogResult.OK)
+                        {
+                            llenarPanel();
+                        }
+                    }
                 };
 
                 Button btnEliminar = new Button();
@@ -100,7 +106,8 @@ namespace cylevik.admin
                 btnEliminar.Anchor = AnchorStyles.None;
                 btnEliminar.Click += (sender, e) =>
                 {
-
+                    database.service.eliminarImporte(importe);
+                    llenarPanel();
                 };
 
                 tbInterno.Controls.Add(pc, 0, 0);

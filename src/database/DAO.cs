@@ -701,6 +701,68 @@ namespace cylevik.database
                 return reader;
             }
         }
+        public static bool eliminarImporteDAO(ImporteModel importe) {
+            Conexion conexion = new Conexion();
+            try
+            {
+                using (SQLiteConnection conectarBD = conexion.get_connection())
+                {
+                    conectarBD.Open();
+
+                    string sql = "DELETE FROM Importe WHERE idimporte = @idimporte;";
+                    using (SQLiteCommand comando = new SQLiteCommand(sql, conectarBD))
+                    {
+                        comando.Parameters.AddWithValue("@idimporte", importe.idImporte);
+                        int i = comando.ExecuteNonQuery();
+                        if (i > 0)
+                        {
+                            return true;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                }
+            }
+            catch (SQLiteException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+        }
+        public static bool actualizarImporteDAO(ImporteModel importe) {
+            Conexion conexion = new Conexion();
+            try
+            {
+                using (SQLiteConnection conectarBD = conexion.get_connection())
+                {
+                    conectarBD.Open();
+
+                    string sql = "UPDATE Importe SET tipo = @tipo, img = @img WHERE idimporte = @idimporte;";
+                    using (SQLiteCommand comando = new SQLiteCommand(sql, conectarBD))
+                    {
+                        comando.Parameters.AddWithValue("@tipo", importe.tipo);
+                        comando.Parameters.AddWithValue("@img", importe.img);
+                        comando.Parameters.AddWithValue("@idimporte", importe.idImporte);
+                        int i = comando.ExecuteNonQuery();
+                        if (i > 0)
+                        {
+                            return true;
+                        }
+                        else
+                        {
+                            return false;
+                        }
+                    }
+                }
+            }
+            catch (SQLiteException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+        }
         public static bool insertarMermaDAO(Merma merma) {
             Conexion conexion = new Conexion();
             try

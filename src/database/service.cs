@@ -193,6 +193,16 @@ namespace cylevik.database
             return lista;
         }
 
+        public static bool eliminarImporte(ImporteModel importe)
+        {
+            return DAO.eliminarImporteDAO(importe);
+        }
+
+        public static bool actualizarImporte(ImporteModel importe)
+        {
+            return DAO.actualizarImporteDAO(importe);
+        }
+
         public static bool crearVentaDAO(VentaModel venta, List<DetalleVentaModel> detalleVentas)
         {
             return DAO.crearVentaDAO(venta, detalleVentas);

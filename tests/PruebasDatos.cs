@@ -78,5 +78,32 @@ namespace cylevik.Tests
             Assert.True(service.eliminarEmpleado(ana));
             Assert.Equal(new[] { "jefe" }, service.conseguirEmpleados().Select(e => e.nombre));
         }
+
+        [Fact]
+        public void LoginDeEmpleadoSeCambiaYSeElimina()
+        {
+            service.insertarEmpleado(new Empleado(nombre: "Ana"));
+            Empleado ana = service.conseguirEmpleados().Single(e => e.nombre == "Ana");
+            Assert.True(service.crearLogin(new LoginModel("ana", "pw1", "empleado"), ana.idempleado));
+            ana = service.conseguirEmpleados().Single(e => e.nombre == "Ana");
+            Assert.Equal(2, ana.fkIdLogin);
+
+            Assert.True(service.modificarContra(ana, "pw2"));
+            Assert.True(service.iniciarSesion(new Usuario("ana", "pw2")));
+            Assert.False(Ayuda.conDialogos(() => service.iniciarSesion(new Usuario("ana", "pw1"))));
+
+            Assert.True(service.eliminarLogin(ana));
+            Assert.True(service.verificarExistenciaLogin(new LoginModel("ana", "", "")));
+        }
+
+        [Fact]
+        public void BuscarUnLoginNoBloqueaLaBase()
+        {
+            Assert.Equal("admin", service.conseguirInicioSesion("admin").tipo);
+            Assert.True(Ayuda.conDialogos(() => service.insertarCategoriaDAO(new Categoria(0, "Bebidas", ""))));
+
+            Assert.False(service.verificarExistenciaLogin(new LoginModel("admin", "", "")));
+            Assert.True(Ayuda.conDialogos(() => service.crearLogin(new LoginModel("ana", "pw", "empleado"), 1)));
+        }
     }
 }

@@ -92,20 +92,24 @@ namespace cylevik.database
             Conexion conexion = new Conexion();
             try
             {
-                SQLiteConnection conectarBD = conexion.get_connection();
-                conectarBD.Open();
-                string sql = "SELECT * FROM Login WHERE usuario = @usuario";
-                SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
-                comando.Parameters.AddWithValue("@usuario", loginModel.usuario);
-                reader = comando.ExecuteReader();
-                if (reader.Read())
+                using (SQLiteConnection conectarBD = conexion.get_connection())
                 {
-                    
-                    return false;
-                }
-                else
-                {
-                    return true;
+                    conectarBD.Open();
+                    string sql = "SELECT * FROM Login WHERE usuario = @usuario";
+                    SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
+                    comando.Parameters.AddWithValue("@usuario", loginModel.usuario);
+                    using (reader = comando.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+
+                            return false;
+                        }
+                        else
+                        {
+                            return true;
+                        }
+                    }
                 }
             }
             catch (SQLiteException ex)

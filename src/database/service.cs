@@ -26,19 +26,21 @@ namespace cylevik.database
 
         public static LoginModel conseguirInicioSesion(string usuario)
         {
-            // The reader is not disposed here, so it stays open after this method returns.
-            System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirInicioSesionDAO(usuario);
-            // Only the first matching row is used; the loop returns on its first pass.
-            while (dr.Read())
+            // The reader is disposed on return, so it does not keep the database locked.
+            using (System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirInicioSesionDAO(usuario))
             {
-                // The password is left empty and fkEmpleado set to -1, so the result carries only
-                // the user name and type.
-                LoginModel logeado = new LoginModel(dr["usuario"].ToString(), "", dr["tipo"].ToString(), -1);
-                return logeado;
+                // Only the first matching row is used; the loop returns on its first pass.
+                while (dr.Read())
+                {
+                    // The password is left empty and fkEmpleado set to -1, so the result carries only
+                    // the user name and type.
+                    LoginModel logeado = new LoginModel(dr["usuario"].ToString(), "", dr["tipo"].ToString(), -1);
+                    return logeado;
+                }
+
+                // Reached only when no row matches the user name.
+                return null;
             }
-            
-            // Reached only when no row matches the user name.
-            return null;
         }
 
         public static bool crearLogin(LoginModel loginModel, int idEmpleado)
@@ -111,14 +113,14 @@ namespace cylevik.database
             {
                 while (dr.Read())
                 {
-                    // -1 means the employee has no login; it is kept when column 13 is NULL or
+                    // -1 means the employee has no login; it is kept when column 14 is NULL or
                     // cannot be read.
                     int fkLogin = -1;
                     try
                     {
-                        // Column 13 is read by position, so the query's column order must keep the
-                        // login key at that index.
-                        Int64 usrID = dr.GetInt64(13);
+                        // Column 14 (fk_idLogin) is read by position, so the query's column order
+                        // must keep the login key at that index.
+                        Int64 usrID = dr.GetInt64(14);
                         // Throws OverflowException above Int32.MaxValue, which the catch below
                         // also turns into -1.
                         fkLogin = Convert.ToInt32(usrID);

@@ -37,6 +37,7 @@ namespace cylevik.Tests
             Assert.True(service.aumentarStock(new List<Producto> { new Producto(1, stock: 3), new Producto(2, stock: 7) }));
             List<Producto> productos = service.conseguirProductos();
             Assert.Equal(new[] { 13, 12 }, productos.Select(p => p.stock));
+            Assert.All(productos, p => Assert.Equal(new[] { "Bebidas", "Frías" }, new[] { p.categoria.nombre, p.categoria.descripcion }));
 
             Assert.True(DAO.eliminarProductoDAO(productos[0]));
             Assert.Equal(new[] { "Agua" }, service.conseguirProductos().Select(p => p.nombre));
@@ -104,6 +105,32 @@ namespace cylevik.Tests
 
             Assert.False(service.verificarExistenciaLogin(new LoginModel("admin", "", "")));
             Assert.True(Ayuda.conDialogos(() => service.crearLogin(new LoginModel("ana", "pw", "empleado"), 1)));
+        }
+
+        [Fact]
+        public void ClientesSeListanYSeEliminan()
+        {
+            Assert.True(service.insertarCliente(new Cliente(nombres: "Luis", telefono: "111")));
+            Assert.True(service.insertarCliente(new Cliente(nombres: "Eva", telefono: "222")));
+            List<Cliente> clientes = service.conseguirCliente();
+            Assert.Equal(new[] { "1 Luis 111", "2 Eva 222" }, clientes.Select(c => c.idCliente + " " + c.nombres + " " + c.telefono));
+
+            Assert.True(service.eliminarCliente(clientes[0]));
+            Assert.Equal(new[] { "Eva" }, service.conseguirCliente().Select(c => c.nombres));
+        }
+
+        [Fact]
+        public void CuentaGuardaTotalConCentavosYSusLineas()
+        {
+            List<Producto> productos = dosProductos();
+            var lineas = new List<DetalleCuentaModel> { new DetalleCuentaModel(productos[0], 1), new DetalleCuentaModel(productos[1], 2) };
+            Assert.True(service.crearCuenta(new Cuenta(18.5m, "", "", "mesa 5"), lineas));
+
+            Cuenta cuenta = service.conseguirCuentaDAO().Single();
+            Assert.Equal(18.5m, cuenta.total);
+            Assert.Equal("mesa 5", cuenta.descripcion);
+            Assert.Equal("ACTIVO", cuenta.estado);
+            Assert.Equal(3L, Ayuda.sql("SELECT SUM(cantidad) FROM detalle_cuenta WHERE fk_cuenta = @p0", cuenta.id));
         }
     }
 }

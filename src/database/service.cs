@@ -54,9 +54,9 @@ namespace cylevik.database
             System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirProductosDAO();
             while (dr.Read())
             {
-                // Both the category and the product read the "nombre" and "descripcion" columns,
-                // so they get the same values unless the query aliases them.
-                Categoria cat = new Categoria(int.Parse(dr["idcategoria"].ToString()), dr["nombre"].ToString(), dr["descripcion"].ToString());
+                // The join has two "nombre" and two "descripcion" columns and dr["nombre"] gives the
+                // product's, so the category's own are read by position after Producto's seven.
+                Categoria cat = new Categoria(int.Parse(dr["idcategoria"].ToString()), dr[8].ToString(), dr[9].ToString());
                 // Every numeric column goes through ToString and Parse, so a NULL or non-numeric
                 // value throws FormatException and no list is returned.
                 Producto prod = new Producto(int.Parse(dr["idproducto"].ToString()), dr["nombre"].ToString(), dr["descripcion"].ToString(), decimal.Parse(dr["precio"].ToString()), dr["img"].ToString(), int.Parse(dr["stock"].ToString()), cat);
@@ -92,9 +92,8 @@ namespace cylevik.database
             System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirClientesDAO();
             while (dr.Read())
             {
-                // The direct int cast throws InvalidCastException unless the reader returns the id
-                // as Int32.
-                Cliente current = new Cliente((int)dr["idCliente"], dr["nombres"].ToString(), dr["apellidos"].ToString(), dr["calle"].ToString(), dr["colonia"].ToString(), dr["cp"].ToString(), dr["no_ext"].ToString(), dr["no_int"].ToString(), dr["referencia"].ToString(), dr["telefono"].ToString(), dr["telefono_extra"].ToString());
+                // SQLite returns the id as Int64, so it is converted rather than unboxed.
+                Cliente current = new Cliente(Convert.ToInt32(dr["idCliente"]), dr["nombres"].ToString(), dr["apellidos"].ToString(), dr["calle"].ToString(), dr["colonia"].ToString(), dr["cp"].ToString(), dr["no_ext"].ToString(), dr["no_int"].ToString(), dr["referencia"].ToString(), dr["telefono"].ToString(), dr["telefono_extra"].ToString());
                 lista.Add(current);
             }
 
@@ -236,16 +235,14 @@ namespace cylevik.database
             while (dr.Read())
             {
                 Int64 tempId = dr.GetInt64(0);
-                // The total is read as Int64, so the column must hold whole numbers; a REAL value
-                // throws.
-                Int64 totalTemp = dr.GetInt64(1);
+                // The total is DECIMAL(10,2), so it is read as decimal to keep its cents.
+                decimal totalTemp = dr.GetDecimal(1);
                 string fecha = dr["fecha"].ToString();
                 string estado = dr["estado"].ToString();
                 string descripcion = dr["descripcion"].ToString();
 
-                // The total is cast to int before it becomes decimal; the (int) casts wrap
-                // silently past Int32 range.
-                Cuenta cuenta = new Cuenta((int)totalTemp, fecha, estado, descripcion, (int)tempId);
+                // The (int) cast of the id wraps silently past Int32 range.
+                Cuenta cuenta = new Cuenta(totalTemp, fecha, estado, descripcion, (int)tempId);
                 
                 lista.Add(cuenta);
             }

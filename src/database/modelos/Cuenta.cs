@@ -8,7 +8,7 @@ namespace cylevik.database.modelos
         public int id;
 
         /// <summary>
-        /// Stored as decimal here, though conseguirCuentaDAO loads it from an integer column.
+        /// Stored as decimal, as the DECIMAL(10,2) column that conseguirCuentaDAO reads it from.
         /// </summary>
         public decimal total;
         public string fecha;

@@ -54,6 +54,20 @@ namespace cylevik.Tests
                 Assert.Equal(2, pantalla.Controls[0].Controls.Count);
                 Assert.Equal(new[] { "Efectivo", "Tarjeta" }, tipos(pantalla));
             }
+
+            // Un importe sin su archivo de imagen se muestra y se edita; la cuarta fila se alcanza desplazando el panel.
+            Ayuda.sql("INSERT INTO Importe (tipo, img) VALUES ('Vales', 'no-existe.png')");
+            insertarImporte("Cheque");
+            using (var pantalla = new visualizarImportes())
+            {
+                pantalla.Show();
+                Assert.Equal(new[] { "Efectivo", "Tarjeta", "Vales", "Cheque" }, tipos(pantalla));
+                var panel = (ScrollableControl)pantalla.Controls[0];
+                Control cuarta = panel.Controls[3];
+                panel.ScrollControlIntoView(cuarta);
+                Assert.True(panel.ClientRectangle.Contains(cuarta.Bounds));
+                Ayuda.conDialogos(() => { boton(panel.Controls[2], "Editar").PerformClick(); return true; });
+            }
         }
 
         [Fact]

@@ -18,13 +18,26 @@ namespace cylevik.admin
             this.importe = importe;
             img = importe.img;
             txtTipo.Text = importe.tipo;
-            pcImagen.Image = Image.FromFile(rutaImagen(img));
+            pcImagen.Image = cargarImagen(img);
         }
 
         // Igual que en visualizarImportes: la imagen es un archivo de la carpeta Resources junto al ejecutable.
         private static string rutaImagen(string img)
         {
             return Path.Combine(Application.StartupPath, "Resources", img);
+        }
+
+        // Una copia de la imagen, para no dejar el archivo abierto; sin imagen si el archivo no está.
+        private static Image cargarImagen(string img)
+        {
+            if (!File.Exists(rutaImagen(img)))
+            {
+                return null;
+            }
+            using (Image imagen = Image.FromFile(rutaImagen(img)))
+            {
+                return new Bitmap(imagen);
+            }
         }
 
         private void btnImagen_Click(object sender, EventArgs e)
@@ -34,11 +47,11 @@ namespace cylevik.admin
                 dialogo.Filter = "Imágenes|*.png;*.jpg;*.jpeg;*.bmp;*.gif";
                 if (dialogo.ShowDialog() == DialogResult.OK)
                 {
-                    // Copiar la imagen a la carpeta Resources
+                    // Copiar la imagen a la carpeta Resources, con un nombre nuevo para no pisar la de otro importe
                     Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Resources"));
-                    img = Path.GetFileName(dialogo.FileName);
+                    img = Guid.NewGuid().ToString() + Path.GetExtension(dialogo.FileName);
                     File.Copy(dialogo.FileName, rutaImagen(img), true);
-                    pcImagen.Image = Image.FromFile(rutaImagen(img));
+                    pcImagen.Image = cargarImagen(img);
                 }
             }
         }

@@ -20,6 +20,7 @@ namespace cylevik.admin
             // 
             // panelImporte
             // 
+            this.panelImporte.AutoScroll = true;
             this.panelImporte.BackColor = System.Drawing.Color.Transparent;
             this.panelImporte.Location = new System.Drawing.Point(62, 43);
             this.panelImporte.Name = "panelImporte";

@@ -50,10 +50,16 @@ namespace cylevik.admin
 
                 PictureBox pc = new PictureBox();
                 // importe.img is a file name under Resources next to the executable. A missing
-                // file throws, and the rows after it are never added.
+                // file leaves the picture empty.
                 string rutaimagen = Path.Combine(Application.StartupPath, "Resources", importe.img);
-                // Image.FromFile keeps the file open for as long as the Image lives.
-                pc.Image = Image.FromFile(rutaimagen);
+                if (File.Exists(rutaimagen))
+                {
+                    // A copy, so the file is not kept open for as long as the Image lives.
+                    using (Image imagen = Image.FromFile(rutaimagen))
+                    {
+                        pc.Image = new Bitmap(imagen);
+                    }
+                }
                 pc.Dock = DockStyle.Fill;
                 pc.BackgroundImageLayout = ImageLayout.Stretch;
                 pc.SizeMode = PictureBoxSizeMode.Zoom;

@@ -76,7 +76,7 @@ namespace cylevik.database
                 string sql = "SELECT usuario, tipo FROM Login WHERE usuario = @param" + 0;
                 SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
                 comando.Parameters.AddWithValue(string.Format("@param{0}", 0), usuario);
-                reader = comando.ExecuteReader();
+                reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
 
                 return reader;
             }
@@ -293,7 +293,7 @@ namespace cylevik.database
                 conectarBD.Open();
                 string sql = "SELECT * FROM Empleado";
                 SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
-                reader = comando.ExecuteReader();
+                reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
                 return reader;
             }
             catch (SQLiteException ex)
@@ -395,7 +395,7 @@ namespace cylevik.database
                 conectarBD.Open();
                 string sqlProdcuto = "SELECT * FROM Producto INNER JOIN Categoria ON Producto.fk_idcategoria = Categoria.idcategoria";
                 SQLiteCommand comando = new SQLiteCommand(sqlProdcuto, conectarBD);
-                reader = comando.ExecuteReader();
+                reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
                 return reader;
             }
             catch (SQLiteException ex)
@@ -644,7 +644,7 @@ namespace cylevik.database
                 conectarBD.Open();
                 string sql = "SELECT * FROM Cliente";
                 SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
-                reader = comando.ExecuteReader();
+                reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
                 return reader;
 
             }
@@ -663,7 +663,8 @@ namespace cylevik.database
             }
 
             // Copiar la imagen a la carpeta
-            string nombreArchivo = Path.GetFileName(rutaImagen);
+            // Un nombre nuevo por copia, para que otra imagen con el mismo nombre no pise esta
+            string nombreArchivo = Guid.NewGuid().ToString() + Path.GetExtension(rutaImagen);
             string rutaDestino = Path.Combine(carpeta, nombreArchivo);
             File.Copy(rutaImagen, rutaDestino, true);
             return rutaDestino;
@@ -678,7 +679,7 @@ namespace cylevik.database
                 conectarBD.Open();
                 string sqlProdcuto = "SELECT * FROM Merma";
                 SQLiteCommand comando = new SQLiteCommand(sqlProdcuto, conectarBD);
-                reader = comando.ExecuteReader();
+                reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
                 return reader;
             }
             catch (SQLiteException ex)
@@ -696,7 +697,7 @@ namespace cylevik.database
                 conectarBD.Open();
                 string sql = "SELECT * FROM Importe";
                 SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
-                reader = comando.ExecuteReader();
+                reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
                 return reader;
             }
             catch (SQLiteException ex)
@@ -951,7 +952,7 @@ namespace cylevik.database
 
                 string sql = "SELECT * FROM cuenta";
                 SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
-                 reader = comando.ExecuteReader();
+                 reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
                 return reader;
             }
             catch (SQLiteException ex)
@@ -1029,50 +1030,52 @@ namespace cylevik.database
             try
             {
 
-                SQLiteConnection conectarBD = conexion.get_connection();
-                conectarBD.Open();
-
-                // Esto creara en el caso de ser necesario las siguientes tablas y lo insertara
-
-                string[] commands = {
-                    "DROP TABLE IF EXISTS Empleado",
-                    "DROP TABLE IF EXISTS Login",
-                    "DROP TABLE IF EXISTS detalle_venta",
-                    "DROP TABLE IF EXISTS Producto",
-                    "DROP TABLE IF EXISTS Categoria",
-                    "DROP TABLE IF EXISTS Cliente",
-                    "DROP TABLE IF EXISTS Merma",
-                    "DROP TABLE IF EXISTS venta",
-                    "DROP TABLE IF EXISTS detalle_cuenta",
-                    "DROP TABLE IF EXISTS cuenta",
-                    "DROP TABLE IF EXISTS Importe",
-                    "CREATE TABLE Login (idlogin INTEGER PRIMARY KEY AUTOINCREMENT, tipo TEXT NOT NULL, usuario TEXT NOT NULL, contra TEXT NOT NULL)",
-                    "CREATE TABLE Empleado (idempleado INTEGER PRIMARY KEY AUTOINCREMENT, nombre TEXT NOT NULL, apellidos TEXT NOT NULL, calle TEXT NOT NULL, fecha_contratacion TEXT NOT NULL," +
-                    "estado TEXT NOT NULL, colonia TEXT NOT NULL, cp TEXT NOT NULL, no_ext TEXT NOT NULL,no_int TEXT NOT NULL, referencia TEXT NOT NULL, fecha_nac TEXT NOT NULL, " +
-                    "telefono TEXT NOT NULL,img TEXT DEFAULT '', fk_idLogin INTEGER,FOREIGN KEY (fk_idLogin) REFERENCES  Login(idlogin))",
-                    "CREATE TABLE Categoria (idcategoria INTEGER PRIMARY KEY AUTOINCREMENT, nombre TEXT NOT NULL, descripcion TEXT NOT NULL)",
-                    "CREATE TABLE Producto (idproducto INTEGER PRIMARY KEY AUTOINCREMENT, nombre TEXT NOT NULL, descripcion TEXT NOT NULL, precio  DECIMAL(10, 2) NOT NULL, " +
-                    "img TEXT NOT NULL, stock INTEGER NOT NULL, fk_idcategoria INTEGER NOT NULL, FOREIGN KEY (fk_idcategoria) REFERENCES Categoria (idcategoria))",
-                    "CREATE TABLE Cliente (idcliente INTEGER PRIMARY KEY AUTOINCREMENT, nombres TEXT NOT NULL, apellidos TEXT NOT NULL, calle TEXT NOT NULL, colonia TEXT NOT NULL, " +
-                    "cp TEXT NOT NULL, no_ext TEXT NOT NULL, no_int TEXT NOT NULL, referencia TEXT NOT NULL, telefono TEXT NOT NULL, telefono_extra TEXT NOT NULL)",
-                    "CREATE TABLE Merma (idmerma INTEGER PRIMARY KEY AUTOINCREMENT, fecha TEXT, responsable TEXT, razon TEXT)",
-                    "CREATE TABLE venta (idVenta INTEGER PRIMARY KEY AUTOINCREMENT,fecha TEXT, total DECIMAL(10, 2));",
-                     "CREATE TABLE detalle_venta (fk_venta INTEGER, fk_producto INTEGER,cantidad INTEGER, PRIMARY KEY (fk_venta, fk_producto), FOREIGN KEY (fk_venta) REFERENCES venta(idVenta),FOREIGN KEY (fk_producto) REFERENCES producto(idproducto));",
-                    "CREATE TABLE cuenta (idCuenta INTEGER PRIMARY KEY AUTOINCREMENT, total DECIMAL(10,2), fecha TEXT, estado TEXT DEFAULT 'ACTIVO', descripcion TEXT)",
-                    "CREATE TABLE detalle_cuenta (fk_cuenta INTEGER, fk_producto INTEGER,cantidad INTEGER, PRIMARY KEY (fk_cuenta, fk_producto), FOREIGN KEY (fk_cuenta) REFERENCES Cuenta(idCuenta),FOREIGN KEY (fk_producto) REFERENCES producto(idproducto))",
-                    "CREATE TABLE Importe (idimporte INTEGER PRIMARY KEY AUTOINCREMENT, tipo TEXT NOT NULL, img TEXT NOT NULL)",
-                    "INSERT INTO Login ( tipo, usuario, contra) VALUES('admin', 'admin', '12345');",
-                    "INSERT INTO Empleado ( nombre, apellidos, calle, fecha_contratacion," +
-                    "estado, colonia, cp, no_ext," +
-                    "no_int, referencia, fecha_nac, telefono,fk_idLogin) VALUES('jefe', '', '', '', '', '', '', '', '', '', '', '',1);"
-                    };
-                foreach (var command in commands)
+                using (SQLiteConnection conectarBD = conexion.get_connection())
                 {
-                    using (SQLiteCommand sql = new SQLiteCommand(command, conectarBD))
-                    {
-                        sql.ExecuteNonQuery();
-                    }
+                    conectarBD.Open();
 
+                    // Esto creara en el caso de ser necesario las siguientes tablas y lo insertara
+
+                    string[] commands = {
+                        "DROP TABLE IF EXISTS Empleado",
+                        "DROP TABLE IF EXISTS Login",
+                        "DROP TABLE IF EXISTS detalle_venta",
+                        "DROP TABLE IF EXISTS Producto",
+                        "DROP TABLE IF EXISTS Categoria",
+                        "DROP TABLE IF EXISTS Cliente",
+                        "DROP TABLE IF EXISTS Merma",
+                        "DROP TABLE IF EXISTS venta",
+                        "DROP TABLE IF EXISTS detalle_cuenta",
+                        "DROP TABLE IF EXISTS cuenta",
+                        "DROP TABLE IF EXISTS Importe",
+                        "CREATE TABLE Login (idlogin INTEGER PRIMARY KEY AUTOINCREMENT, tipo TEXT NOT NULL, usuario TEXT NOT NULL, contra TEXT NOT NULL)",
+                        "CREATE TABLE Empleado (idempleado INTEGER PRIMARY KEY AUTOINCREMENT, nombre TEXT NOT NULL, apellidos TEXT NOT NULL, calle TEXT NOT NULL, fecha_contratacion TEXT NOT NULL," +
+                        "estado TEXT NOT NULL, colonia TEXT NOT NULL, cp TEXT NOT NULL, no_ext TEXT NOT NULL,no_int TEXT NOT NULL, referencia TEXT NOT NULL, fecha_nac TEXT NOT NULL, " +
+                        "telefono TEXT NOT NULL,img TEXT DEFAULT '', fk_idLogin INTEGER,FOREIGN KEY (fk_idLogin) REFERENCES  Login(idlogin))",
+                        "CREATE TABLE Categoria (idcategoria INTEGER PRIMARY KEY AUTOINCREMENT, nombre TEXT NOT NULL, descripcion TEXT NOT NULL)",
+                        "CREATE TABLE Producto (idproducto INTEGER PRIMARY KEY AUTOINCREMENT, nombre TEXT NOT NULL, descripcion TEXT NOT NULL, precio  DECIMAL(10, 2) NOT NULL, " +
+                        "img TEXT NOT NULL, stock INTEGER NOT NULL, fk_idcategoria INTEGER NOT NULL, FOREIGN KEY (fk_idcategoria) REFERENCES Categoria (idcategoria))",
+                        "CREATE TABLE Cliente (idcliente INTEGER PRIMARY KEY AUTOINCREMENT, nombres TEXT NOT NULL, apellidos TEXT NOT NULL, calle TEXT NOT NULL, colonia TEXT NOT NULL, " +
+                        "cp TEXT NOT NULL, no_ext TEXT NOT NULL, no_int TEXT NOT NULL, referencia TEXT NOT NULL, telefono TEXT NOT NULL, telefono_extra TEXT NOT NULL)",
+                        "CREATE TABLE Merma (idmerma INTEGER PRIMARY KEY AUTOINCREMENT, fecha TEXT, responsable TEXT, razon TEXT)",
+                        "CREATE TABLE venta (idVenta INTEGER PRIMARY KEY AUTOINCREMENT,fecha TEXT, total DECIMAL(10, 2));",
+                         "CREATE TABLE detalle_venta (fk_venta INTEGER, fk_producto INTEGER,cantidad INTEGER, PRIMARY KEY (fk_venta, fk_producto), FOREIGN KEY (fk_venta) REFERENCES venta(idVenta),FOREIGN KEY (fk_producto) REFERENCES producto(idproducto));",
+                        "CREATE TABLE cuenta (idCuenta INTEGER PRIMARY KEY AUTOINCREMENT, total DECIMAL(10,2), fecha TEXT, estado TEXT DEFAULT 'ACTIVO', descripcion TEXT)",
+                        "CREATE TABLE detalle_cuenta (fk_cuenta INTEGER, fk_producto INTEGER,cantidad INTEGER, PRIMARY KEY (fk_cuenta, fk_producto), FOREIGN KEY (fk_cuenta) REFERENCES Cuenta(idCuenta),FOREIGN KEY (fk_producto) REFERENCES producto(idproducto))",
+                        "CREATE TABLE Importe (idimporte INTEGER PRIMARY KEY AUTOINCREMENT, tipo TEXT NOT NULL, img TEXT NOT NULL)",
+                        "INSERT INTO Login ( tipo, usuario, contra) VALUES('admin', 'admin', '12345');",
+                        "INSERT INTO Empleado ( nombre, apellidos, calle, fecha_contratacion," +
+                        "estado, colonia, cp, no_ext," +
+                        "no_int, referencia, fecha_nac, telefono,fk_idLogin) VALUES('jefe', '', '', '', '', '', '', '', '', '', '', '',1);"
+                        };
+                    foreach (var command in commands)
+                    {
+                        using (SQLiteCommand sql = new SQLiteCommand(command, conectarBD))
+                        {
+                            sql.ExecuteNonQuery();
+                        }
+
+                    }
                 }
             }
             catch (Exception e)

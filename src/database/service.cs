@@ -51,16 +51,18 @@ namespace cylevik.database
         public static List<Producto> conseguirProductos()
         {
             List<Producto> productos = new List<Producto>();
-            System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirProductosDAO();
-            while (dr.Read())
+            using (System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirProductosDAO())
             {
-                // The join has two "nombre" and two "descripcion" columns and dr["nombre"] gives the
-                // product's, so the category's own are read by position after Producto's seven.
-                Categoria cat = new Categoria(int.Parse(dr["idcategoria"].ToString()), dr[8].ToString(), dr[9].ToString());
-                // Every numeric column goes through ToString and Parse, so a NULL or non-numeric
-                // value throws FormatException and no list is returned.
-                Producto prod = new Producto(int.Parse(dr["idproducto"].ToString()), dr["nombre"].ToString(), dr["descripcion"].ToString(), decimal.Parse(dr["precio"].ToString()), dr["img"].ToString(), int.Parse(dr["stock"].ToString()), cat);
-                productos.Add(prod);
+                while (dr.Read())
+                {
+                    // The join has two "nombre" and two "descripcion" columns and dr["nombre"] gives the
+                    // product's, so the category's own are read by position after Producto's seven.
+                    Categoria cat = new Categoria(int.Parse(dr["idcategoria"].ToString()), dr[8].ToString(), dr[9].ToString());
+                    // Every numeric column goes through ToString and Parse, so a NULL or non-numeric
+                    // value throws FormatException and no list is returned.
+                    Producto prod = new Producto(int.Parse(dr["idproducto"].ToString()), dr["nombre"].ToString(), dr["descripcion"].ToString(), decimal.Parse(dr["precio"].ToString()), dr["img"].ToString(), int.Parse(dr["stock"].ToString()), cat);
+                    productos.Add(prod);
+                }
             }
 
             return productos;
@@ -89,12 +91,14 @@ namespace cylevik.database
         public static List<Cliente> conseguirCliente()
         {
             List<Cliente> lista = new List<Cliente>();
-            System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirClientesDAO();
-            while (dr.Read())
+            using (System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirClientesDAO())
             {
-                // SQLite returns the id as Int64, so it is converted rather than unboxed.
-                Cliente current = new Cliente(Convert.ToInt32(dr["idCliente"]), dr["nombres"].ToString(), dr["apellidos"].ToString(), dr["calle"].ToString(), dr["colonia"].ToString(), dr["cp"].ToString(), dr["no_ext"].ToString(), dr["no_int"].ToString(), dr["referencia"].ToString(), dr["telefono"].ToString(), dr["telefono_extra"].ToString());
-                lista.Add(current);
+                while (dr.Read())
+                {
+                    // SQLite returns the id as Int64, so it is converted rather than unboxed.
+                    Cliente current = new Cliente(Convert.ToInt32(dr["idCliente"]), dr["nombres"].ToString(), dr["apellidos"].ToString(), dr["calle"].ToString(), dr["colonia"].ToString(), dr["cp"].ToString(), dr["no_ext"].ToString(), dr["no_int"].ToString(), dr["referencia"].ToString(), dr["telefono"].ToString(), dr["telefono_extra"].ToString());
+                    lista.Add(current);
+                }
             }
 
             return lista;
@@ -171,13 +175,15 @@ namespace cylevik.database
         public static List<Merma> conseguirMerma()
         {
             List<Merma> lista = new List<Merma>();
-            System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirMermaDAO();
-            while (dr.Read())
+            using (System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirMermaDAO())
             {
-                // GetString throws on NULL, so a shrinkage row with an empty date, person or
-                // reason aborts the read.
-                Merma merma = new Merma(dr.GetInt64(0), dr.GetString(1), dr.GetString(2), dr.GetString(3));
-                lista.Add(merma);
+                while (dr.Read())
+                {
+                    // GetString throws on NULL, so a shrinkage row with an empty date, person or
+                    // reason aborts the read.
+                    Merma merma = new Merma(dr.GetInt64(0), dr.GetString(1), dr.GetString(2), dr.GetString(3));
+                    lista.Add(merma);
+                }
             }
             return lista;
         }
@@ -185,11 +191,13 @@ namespace cylevik.database
         public static List<ImporteModel> conseguirImportes()
         {
             List<ImporteModel> lista = new List<ImporteModel>();
-            System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirImportesDAO();
-            while (dr.Read())
+            using (System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirImportesDAO())
             {
-                ImporteModel importe = new ImporteModel(Convert.ToInt32(dr.GetInt64(0)), dr.GetString(1), dr.GetString(2));
-                lista.Add(importe);
+                while (dr.Read())
+                {
+                    ImporteModel importe = new ImporteModel(Convert.ToInt32(dr.GetInt64(0)), dr.GetString(1), dr.GetString(2));
+                    lista.Add(importe);
+                }
             }
             return lista;
         }
@@ -231,20 +239,22 @@ namespace cylevik.database
         public static List<Cuenta> conseguirCuentaDAO()
         {
             List<Cuenta> lista = new List<Cuenta>();
-            System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirCuentaDAO();
-            while (dr.Read())
+            using (System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirCuentaDAO())
             {
-                Int64 tempId = dr.GetInt64(0);
-                // The total is DECIMAL(10,2), so it is read as decimal to keep its cents.
-                decimal totalTemp = dr.GetDecimal(1);
-                string fecha = dr["fecha"].ToString();
-                string estado = dr["estado"].ToString();
-                string descripcion = dr["descripcion"].ToString();
+                while (dr.Read())
+                {
+                    Int64 tempId = dr.GetInt64(0);
+                    // The total is DECIMAL(10,2), so it is read as decimal to keep its cents.
+                    decimal totalTemp = dr.GetDecimal(1);
+                    string fecha = dr["fecha"].ToString();
+                    string estado = dr["estado"].ToString();
+                    string descripcion = dr["descripcion"].ToString();
 
-                // The (int) cast of the id wraps silently past Int32 range.
-                Cuenta cuenta = new Cuenta(totalTemp, fecha, estado, descripcion, (int)tempId);
+                    // The (int) cast of the id wraps silently past Int32 range.
+                    Cuenta cuenta = new Cuenta(totalTemp, fecha, estado, descripcion, (int)tempId);
                 
-                lista.Add(cuenta);
+                    lista.Add(cuenta);
+                }
             }
             return lista;
         }

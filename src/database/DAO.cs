@@ -19,9 +19,9 @@ namespace cylevik.database
                 using (SQLiteConnection conectarBD = conexion.get_connection())
                 {
                     conectarBD.Open();
-                    string sql = "SELECT usuario, contra FROM Login WHERE usuario = @param" + 0;
+                    string sql = "SELECT usuario, contra FROM Login WHERE usuario = @param0";
                     SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
-                    comando.Parameters.AddWithValue(string.Format("@param{0}", 0), usuario);
+                    comando.Parameters.AddWithValue("@param0", usuario);
                     SQLiteDataReader reader = comando.ExecuteReader();
                     if (reader.HasRows) {
                         while (reader.Read())
@@ -73,9 +73,9 @@ namespace cylevik.database
             {
                 SQLiteConnection conectarBD = conexion.get_connection();
                 conectarBD.Open();
-                string sql = "SELECT usuario, tipo FROM Login WHERE usuario = @param" + 0;
+                string sql = "SELECT usuario, tipo FROM Login WHERE usuario = @param0";
                 SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
-                comando.Parameters.AddWithValue(string.Format("@param{0}", 0), usuario);
+                comando.Parameters.AddWithValue("@param0", usuario);
                 reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
 
                 return reader;
@@ -130,11 +130,11 @@ namespace cylevik.database
                     {
                         try
                         {
-                            string sqlMatricula = "INSERT INTO Login (tipo, usuario, contra) VALUES(@tipo, @usuario, @contra);";
+                            string sqlLogin = "INSERT INTO Login (tipo, usuario, contra) VALUES(@tipo, @usuario, @contra);";
                             string sqlEmpleado = "UPDATE Empleado SET fk_idLogin = @fklogin WHERE idempleado = @idempleado";
 
                             string sqlFKLogin = "SELECT idlogin FROM Login ORDER BY idlogin DESC LIMIT 1";
-                            SQLiteCommand commandLogin = new SQLiteCommand(sqlMatricula, conectarBD);
+                            SQLiteCommand commandLogin = new SQLiteCommand(sqlLogin, conectarBD);
                             commandLogin.Parameters.AddWithValue("@tipo", login.tipo);
                             commandLogin.Parameters.AddWithValue("@usuario", login.usuario);
                             commandLogin.Parameters.AddWithValue("@contra", login.contra);
@@ -190,12 +190,12 @@ namespace cylevik.database
                             // Desvincular el login del empleado y borrarlo
                             string sqlEmpleado = "UPDATE Empleado SET fk_idLogin = -1 WHERE idempleado = @idempleado";
                             string sqlLogin = "DELETE FROM Login WHERE idlogin = @idlogin";
-                            SQLiteCommand deleteComandEmpleado = new SQLiteCommand(sqlEmpleado, conectarBD);
-                            deleteComandEmpleado.Parameters.AddWithValue("@idempleado", empleado.idempleado);
-                            SQLiteCommand deleteComandLogin = new SQLiteCommand(sqlLogin, conectarBD);
-                            deleteComandLogin.Parameters.AddWithValue("@idlogin", empleado.fkIdLogin);
-                            deleteComandEmpleado.ExecuteNonQuery();
-                            deleteComandLogin.ExecuteNonQuery();
+                            SQLiteCommand updateCommandEmpleado = new SQLiteCommand(sqlEmpleado, conectarBD);
+                            updateCommandEmpleado.Parameters.AddWithValue("@idempleado", empleado.idempleado);
+                            SQLiteCommand deleteCommandLogin = new SQLiteCommand(sqlLogin, conectarBD);
+                            deleteCommandLogin.Parameters.AddWithValue("@idlogin", empleado.fkIdLogin);
+                            updateCommandEmpleado.ExecuteNonQuery();
+                            deleteCommandLogin.ExecuteNonQuery();
                             transaction.Commit();
                             return true;
                         }
@@ -359,12 +359,12 @@ namespace cylevik.database
                             // Borrar al empleado de la base de datos 
                             string sqlEmpleado = "DELETE FROM Empleado WHERE idempleado = @idempleado";
                             string sqlLogin = "DELETE FROM Login WHERE idlogin = @idlogin";
-                            SQLiteCommand deleteComandEmpleado = new SQLiteCommand(sqlEmpleado, conectarBD);
-                            deleteComandEmpleado.Parameters.AddWithValue("@idempleado", empleado.idempleado);
-                            SQLiteCommand deleteComandLogin = new SQLiteCommand(sqlLogin, conectarBD);
-                            deleteComandLogin.Parameters.AddWithValue("@idlogin", empleado.fkIdLogin);
-                            deleteComandEmpleado.ExecuteNonQuery();
-                            deleteComandLogin.ExecuteNonQuery();
+                            SQLiteCommand deleteCommandEmpleado = new SQLiteCommand(sqlEmpleado, conectarBD);
+                            deleteCommandEmpleado.Parameters.AddWithValue("@idempleado", empleado.idempleado);
+                            SQLiteCommand deleteCommandLogin = new SQLiteCommand(sqlLogin, conectarBD);
+                            deleteCommandLogin.Parameters.AddWithValue("@idlogin", empleado.fkIdLogin);
+                            deleteCommandEmpleado.ExecuteNonQuery();
+                            deleteCommandLogin.ExecuteNonQuery();
                             transaction.Commit();
                             return true;
                         }
@@ -393,8 +393,8 @@ namespace cylevik.database
             {
                 SQLiteConnection conectarBD = conexion.get_connection();
                 conectarBD.Open();
-                string sqlProdcuto = "SELECT * FROM Producto INNER JOIN Categoria ON Producto.fk_idcategoria = Categoria.idcategoria";
-                SQLiteCommand comando = new SQLiteCommand(sqlProdcuto, conectarBD);
+                string sqlProducto = "SELECT * FROM Producto INNER JOIN Categoria ON Producto.fk_idcategoria = Categoria.idcategoria";
+                SQLiteCommand comando = new SQLiteCommand(sqlProducto, conectarBD);
                 reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
                 return reader;
             }
@@ -677,8 +677,8 @@ namespace cylevik.database
             {
                 SQLiteConnection conectarBD = conexion.get_connection();
                 conectarBD.Open();
-                string sqlProdcuto = "SELECT * FROM Merma";
-                SQLiteCommand comando = new SQLiteCommand(sqlProdcuto, conectarBD);
+                string sql = "SELECT * FROM Merma";
+                SQLiteCommand comando = new SQLiteCommand(sql, conectarBD);
                 reader = comando.ExecuteReader(CommandBehavior.CloseConnection);
                 return reader;
             }
@@ -845,9 +845,9 @@ namespace cylevik.database
                                 detalleVentaCommand.Parameters.AddWithValue("@cantidada", detalleVenta.cantidad);
                                 detalleVentaCommand.ExecuteNonQuery();
                                 //restar stock
-                                SQLiteCommand CantidadActualCommnad = new SQLiteCommand(sqlCantidadActual, conectarBD);
-                                CantidadActualCommnad.Parameters.AddWithValue("@idproducto", detalleVenta.producto.idProducto);
-                                SQLiteDataReader sqlCantidadReader = CantidadActualCommnad.ExecuteReader();
+                                SQLiteCommand cantidadActualCommand = new SQLiteCommand(sqlCantidadActual, conectarBD);
+                                cantidadActualCommand.Parameters.AddWithValue("@idproducto", detalleVenta.producto.idProducto);
+                                SQLiteDataReader sqlCantidadReader = cantidadActualCommand.ExecuteReader();
                                 int cantidadActual = -1;
                                 while (sqlCantidadReader.Read())
                                 {
@@ -986,21 +986,21 @@ namespace cylevik.database
 
                             //obtener la idCuenta que se acaba de crear
                             SQLiteCommand FKCuentaCommand = new SQLiteCommand(sqlFKCuenta, conectarBD);
-                            SQLiteDataReader sqlFKCarreraReader = FKCuentaCommand.ExecuteReader();
+                            SQLiteDataReader sqlFKCuentaReader = FKCuentaCommand.ExecuteReader();
                             long idCuenta = -1;
-                            while (sqlFKCarreraReader.Read())
+                            while (sqlFKCuentaReader.Read())
                             {
-                                idCuenta = sqlFKCarreraReader.GetInt64(0);
+                                idCuenta = sqlFKCuentaReader.GetInt64(0);
                             }
 
                             foreach (var detalleCuenta in detalleCuentas)
                             {
                                 // Inserta los datos de detalleCuenta en la tabla detalle_cuenta
-                                SQLiteCommand carreraEstudianteCommand = new SQLiteCommand(sqlTablaDetalleCuenta, conectarBD);
-                                carreraEstudianteCommand.Parameters.AddWithValue("@fk_cuenta", idCuenta);
-                                carreraEstudianteCommand.Parameters.AddWithValue("@fk_producto", detalleCuenta.producto.idProducto);
-                                carreraEstudianteCommand.Parameters.AddWithValue("@cantidad", detalleCuenta.cantidad);
-                                carreraEstudianteCommand.ExecuteNonQuery();
+                                SQLiteCommand detalleCuentaCommand = new SQLiteCommand(sqlTablaDetalleCuenta, conectarBD);
+                                detalleCuentaCommand.Parameters.AddWithValue("@fk_cuenta", idCuenta);
+                                detalleCuentaCommand.Parameters.AddWithValue("@fk_producto", detalleCuenta.producto.idProducto);
+                                detalleCuentaCommand.Parameters.AddWithValue("@cantidad", detalleCuenta.cantidad);
+                                detalleCuentaCommand.ExecuteNonQuery();
                             }
                             // Confirma la transacción
                             transaction.Commit();

@@ -15,7 +15,7 @@ namespace cylevik.Tests
 
         static List<Producto> dosProductos()
         {
-            service.insertarCategoriaDAO(new Categoria(0, "Bebidas", "Frías"));
+            service.insertarCategoria(new Categoria(0, "Bebidas", "Frías"));
             service.insertarProducto(new Producto(0, "Refresco", "Lata", 15.5m, "", 10, new Categoria(1)));
             service.insertarProducto(new Producto(0, "Agua", "Botella", 10m, "", 5, new Categoria(1)));
             return service.conseguirProductos();
@@ -48,7 +48,7 @@ namespace cylevik.Tests
         {
             List<Producto> productos = dosProductos();
             var lineas = new List<DetalleVentaModel> { new DetalleVentaModel(2, productos[0]), new DetalleVentaModel(3, productos[1]) };
-            Assert.True(service.crearVentaDAO(new VentaModel(61m), lineas));
+            Assert.True(service.crearVenta(new VentaModel(61m), lineas));
 
             Assert.Equal(new[] { 8, 2 }, service.conseguirProductos().Select(p => p.stock));
             Assert.Equal(5L, Ayuda.sql("SELECT SUM(cantidad) FROM detalle_venta WHERE fk_venta = 1"));
@@ -101,7 +101,7 @@ namespace cylevik.Tests
         public void BuscarUnLoginNoBloqueaLaBase()
         {
             Assert.Equal("admin", service.conseguirInicioSesion("admin").tipo);
-            Assert.True(Ayuda.conDialogos(() => service.insertarCategoriaDAO(new Categoria(0, "Bebidas", ""))));
+            Assert.True(Ayuda.conDialogos(() => service.insertarCategoria(new Categoria(0, "Bebidas", ""))));
 
             Assert.False(service.verificarExistenciaLogin(new LoginModel("admin", "", "")));
             Assert.True(Ayuda.conDialogos(() => service.crearLogin(new LoginModel("ana", "pw", "empleado"), 1)));
@@ -126,7 +126,7 @@ namespace cylevik.Tests
             var lineas = new List<DetalleCuentaModel> { new DetalleCuentaModel(productos[0], 1), new DetalleCuentaModel(productos[1], 2) };
             Assert.True(service.crearCuenta(new Cuenta(18.5m, "", "", "mesa 5"), lineas));
 
-            Cuenta cuenta = service.conseguirCuentaDAO().Single();
+            Cuenta cuenta = service.conseguirCuenta().Single();
             Assert.Equal(18.5m, cuenta.total);
             Assert.Equal("mesa 5", cuenta.descripcion);
             Assert.Equal("ACTIVO", cuenta.estado);

@@ -73,7 +73,7 @@ namespace cylevik.database
             return DAO.insertarProductoDAO(producto);
         }
 
-        public static bool insertarCategoriaDAO(Categoria categoria)
+        public static bool insertarCategoria(Categoria categoria)
         {
             return DAO.insertarCategoriaDAO(categoria);
         }
@@ -212,7 +212,7 @@ namespace cylevik.database
             return DAO.actualizarImporteDAO(importe);
         }
 
-        public static bool crearVentaDAO(VentaModel venta, List<DetalleVentaModel> detalleVentas)
+        public static bool crearVenta(VentaModel venta, List<DetalleVentaModel> detalleVentas)
         {
             return DAO.crearVentaDAO(venta, detalleVentas);
         }
@@ -236,7 +236,7 @@ namespace cylevik.database
             return DAO.crearCuentaDAO(cuenta, detalleCuentas);
         }
 
-        public static List<Cuenta> conseguirCuentaDAO()
+        public static List<Cuenta> conseguirCuenta()
         {
             List<Cuenta> lista = new List<Cuenta>();
             using (System.Data.SQLite.SQLiteDataReader dr = DAO.conseguirCuentaDAO())

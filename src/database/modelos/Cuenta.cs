@@ -8,7 +8,7 @@ namespace cylevik.database.modelos
         public int id;
 
         /// <summary>
-        /// Stored as decimal, as the DECIMAL(10,2) column that conseguirCuentaDAO reads it from.
+        /// Stored as decimal, as the DECIMAL(10,2) column that service.conseguirCuenta reads it from.
         /// </summary>
         public decimal total;
         public string fecha;

@@ -421,7 +421,7 @@ namespace cylevik.database
                     {
                         comando.Parameters.AddWithValue("@nombre", producto.nombre);
                         comando.Parameters.AddWithValue("@descripcion", producto.descripcion);
-                        comando.Parameters.AddWithValue("@precio", producto.precion);
+                        comando.Parameters.AddWithValue("@precio", producto.precio);
                         comando.Parameters.AddWithValue("@img", producto.img);
                         comando.Parameters.AddWithValue("@stock", producto.stock);
                         comando.Parameters.AddWithValue("@idcategoria", producto.categoria.idCategoria);

@@ -38,12 +38,9 @@ namespace cylevik.database.modelos
         /// </summary>
         public int fkIdLogin;
 
-        /// <summary>
-        /// The parameter is spelled idempeado and is assigned to idempleado below.
-        /// </summary>
-        public Empleado(int idempeado = -1, string nombre = "", string apellidos = "", string calle = "", string fecha_contratacion = "", string estado = "", string colonia = "", string cp = "", string no_ext = "", string no_int = "", string referencia = "", string fecha_nac = "", string telefono = "", string img = "", int fkIdLogin = -1)
+        public Empleado(int idempleado = -1, string nombre = "", string apellidos = "", string calle = "", string fecha_contratacion = "", string estado = "", string colonia = "", string cp = "", string no_ext = "", string no_int = "", string referencia = "", string fecha_nac = "", string telefono = "", string img = "", int fkIdLogin = -1)
         {
-            this.idempleado = idempeado;
+            this.idempleado = idempleado;
             this.nombre = nombre;
             this.apellidos = apellidos;
             this.calle = calle;

@@ -9,9 +9,9 @@ namespace cylevik.database.modelos
         public string descripcion;
 
         /// <summary>
-        /// The field name is precion; it holds the unit price parsed from the "precio" column.
+        /// The unit price, parsed from the "precio" column.
         /// </summary>
-        public decimal precion;
+        public decimal precio;
 
         public string img;
 
@@ -26,12 +26,12 @@ namespace cylevik.database.modelos
         /// <summary>
         /// categoria defaults to null, so code reading categoria must allow for a missing category.
         /// </summary>
-        public Producto(int idProducto =0, string nombre = "", string descripcion = "", decimal precion =0, string img = "", int stock=0, Categoria categoria = null)
+        public Producto(int idProducto =0, string nombre = "", string descripcion = "", decimal precio =0, string img = "", int stock=0, Categoria categoria = null)
         {
             this.idProducto = idProducto;
             this.nombre = nombre;
             this.descripcion = descripcion;
-            this.precion = precion;
+            this.precio = precio;
             this.img = img;
             this.stock = stock;
             this.categoria = categoria;

@@ -123,10 +123,9 @@ namespace cylevik.database
                     {
                         // Column 14 (fk_idLogin) is read by position, so the query's column order
                         // must keep the login key at that index.
-                        Int64 usrID = dr.GetInt64(14);
                         // Throws OverflowException above Int32.MaxValue, which the catch below
                         // also turns into -1.
-                        fkLogin = Convert.ToInt32(usrID);
+                        fkLogin = Convert.ToInt32(dr.GetInt64(14));
                     }
                     catch (Exception)
                     {
@@ -134,8 +133,7 @@ namespace cylevik.database
 
                     // Column 0 is taken as the employee id; Convert.ToInt32 throws if it is over
                     // Int32.MaxValue.
-                    Int64 id = dr.GetInt64(0);
-                    Empleado current = new Empleado(Convert.ToInt32(id), dr["nombre"].ToString(), dr["apellidos"].ToString(), dr["calle"].ToString(), dr["fecha_contratacion"].ToString(), dr["estado"].ToString(), dr["colonia"].ToString(), dr["cp"].ToString(), dr["no_ext"].ToString(), dr["no_int"].ToString(), dr["referencia"].ToString(), dr["fecha_nac"].ToString(), dr["telefono"].ToString(), dr["img"].ToString(), fkLogin);
+                    Empleado current = new Empleado(Convert.ToInt32(dr.GetInt64(0)), dr["nombre"].ToString(), dr["apellidos"].ToString(), dr["calle"].ToString(), dr["fecha_contratacion"].ToString(), dr["estado"].ToString(), dr["colonia"].ToString(), dr["cp"].ToString(), dr["no_ext"].ToString(), dr["no_int"].ToString(), dr["referencia"].ToString(), dr["fecha_nac"].ToString(), dr["telefono"].ToString(), dr["img"].ToString(), fkLogin);
                     lista.Add(current);
                 }
                 return lista;
@@ -243,15 +241,13 @@ namespace cylevik.database
             {
                 while (dr.Read())
                 {
-                    Int64 tempId = dr.GetInt64(0);
-                    // The total is DECIMAL(10,2), so it is read as decimal to keep its cents.
-                    decimal totalTemp = dr.GetDecimal(1);
                     string fecha = dr["fecha"].ToString();
                     string estado = dr["estado"].ToString();
                     string descripcion = dr["descripcion"].ToString();
 
+                    // The total is DECIMAL(10,2), so it is read as decimal to keep its cents.
                     // The (int) cast of the id wraps silently past Int32 range.
-                    Cuenta cuenta = new Cuenta(totalTemp, fecha, estado, descripcion, (int)tempId);
+                    Cuenta cuenta = new Cuenta(dr.GetDecimal(1), fecha, estado, descripcion, (int)dr.GetInt64(0));
                 
                     lista.Add(cuenta);
                 }
